@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members; it only adds a component type.
+/// </summary>
+public class Word : MonoBehaviour {
+
+    public Word()
+    {
+    }
+}
