@@ -87,9 +87,8 @@ public class ParseDemo : MonoBehaviour {
 			GameObject parentObject = GameObject.Find("Panel_loader");
 			parentObject.transform.position = new Vector3(0f,15,parentObject.transform.position.z);
 			GameObject clickToCallParse = GameObject.Find("ClickToCallParse");
-			// ThreadEnded is never reset, so this block runs on every later frame, and
-			// GameObject.Find returns null after the object is deactivated.
 			clickToCallParse.SetActive(false);
+			ThreadEnded = false;
 			
 			// The stored record count only ever grows.
 			if(RecordsCountFromParse.recordCount > PreferenceManager.GetRecordsCount())

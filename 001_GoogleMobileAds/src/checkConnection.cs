@@ -70,7 +70,7 @@ public class checkConnection : MonoBehaviour {
     /// </summary>
     private void ReadFromParse() {
         // A fresh list per request, so a repeated click never appends to the previous day's words.
-        DailyWordList = new List<string>();
+        dailyLevelFromDataBase.DailyWordList = DailyWordList = new List<string>();
 
         Parse.ParseQuery<Parse.ParseObject> query = Parse.ParseObject.GetQuery("dailyWordSearch")
         .WhereEqualTo("date",CurrentDate);

@@ -12,7 +12,7 @@ public class mathsLevels : MonoBehaviour
 	{"0","1","2","3","4","5","6","7","8","9"};
 	public static List<LevelWordInfo> levelWordsList;
 	int randomAlpha;
-	int GridRow = 9;
+	int GridRow = 11;
 	int GridColum = 8;
 	public TextMesh txt_Level_No;
 	public GameObject nextLevelButton;
@@ -56,7 +56,7 @@ public class mathsLevels : MonoBehaviour
 
 	void FillGarabage()
 	{
-		// Builds the 9-row by 8-column grid, filling every cell with a random digit before the
+		// Builds the 11-row by 8-column grid, filling every cell with a random digit before the
 		// level's sequences are loaded.
 		for (int row = 0; row < GridRow; row++)
 		{

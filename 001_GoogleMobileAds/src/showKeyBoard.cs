@@ -23,7 +23,7 @@ public class showKeyBoard: MonoBehaviour
 	public void OnMouseDown ()
 	{
 
-		if (gameObject.name == "p1") {
+		if (gameObject.name == "btnPlayer_1") {
 			keyboard = TouchScreenKeyboard.Open (player1Name);
 		} else {
 			keyboard = TouchScreenKeyboard.Open (player2Name);

@@ -1,0 +1,138 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The scene list. Scene files are not written: for each scene the scripts load, a builder makes the
+/// objects that scene's scripts find by name or hold in fields, and wires fields and events as the
+/// editor would. Art is a blank placeholder; nothing decorative is made.
+/// </summary>
+public static partial class Scenes
+{
+    static bool mathsBuild;
+
+    public static void Register(bool maths)
+    {
+        mathsBuild = maths;
+        Add("Logo", Logo);
+        Add("Splash", Splash);
+        Add("HomeScene", HomeScene);
+        Add("MenuScene", MenuScene);
+        Add("packScene", PackScene);
+        Add("levelSelectionUI", LevelSelectionUI);
+        Add("themeLevelSelection", ThemeLevelSelection);
+        Add("Game_PlayCameraZoom", () => { if (mathsBuild) MathsGame(); else WordGame(); });
+        Add("DailyWordSearch", DailyWordSearch);
+        Add("2PlayerNames", TwoPlayerNames);
+        Add("2PlayerMode", TwoPlayerMode);
+        Add("2PlayerWiningScene", TwoPlayerWiningScene);
+        Add("levelSelection", LevelSelection);
+        Add("levelPage", LevelPage);
+        Add("FlurrySample", FlurrySample);
+    }
+
+    static void Add(string name, Action build)
+    {
+        Engine.Scenes.Add(new System.Collections.Generic.KeyValuePair<string, Action>(name, build));
+    }
+
+    static GameObject Obj(string name, float x = 0, float y = 0, GameObject parent = null)
+    {
+        var go = new GameObject(name);
+        if (parent != null) go.transform.parent = parent.transform;
+        go.transform.localPosition = new Vector3(x, y, 0);
+        return go;
+    }
+
+    static T Add<T>(GameObject go) where T : Component, new()
+    {
+        return go.AddComponent<T>();
+    }
+
+    static TextMesh Label(string name, string text, float x = 0, float y = 0, GameObject parent = null)
+    {
+        TextMesh mesh = Add<TextMesh>(Obj(name, x, y, parent));
+        mesh.text = text;
+        return mesh;
+    }
+
+    /// <summary>A sprite button: the collider that mouse messages need.</summary>
+    static GameObject Tappable(string name, float x = 0, float y = 0, GameObject parent = null)
+    {
+        GameObject go = Obj(name, x, y, parent);
+        Add<BoxCollider>(go);
+        return go;
+    }
+
+    static GameObject GoButton(string name, string levelName, float x, float y)
+    {
+        GameObject go = Tappable(name, x, y);
+        Add<buttonEffect>(go);
+        Add<Go>(go).levelName = levelName;
+        return go;
+    }
+
+    static Camera MainCamera()
+    {
+        GameObject go = Obj("Main Camera");
+        go.tag = "MainCamera";
+        go.transform.position = new Vector3(0, 0, -10);
+        return Add<Camera>(go);
+    }
+
+    static GameObject Prefab(string name)
+    {
+        return Engine.MakePrefab(new GameObject(name));
+    }
+
+    static void Logo()
+    {
+        MainCamera();
+        GameObject logo = Obj("logo");
+        logoanimi script = Add<logoanimi>(logo);
+        script.animator = Add<Animator>(logo);
+        script.animiobj = "play";
+    }
+
+    static void Splash()
+    {
+        MainCamera();
+        Add<splash>(Obj("splash"));
+        Add<RecordsCountFromParse>(Obj("RecordsCountFromParse"));
+        Add<showAd>(Obj("showAd")).txtAdsStatus = Label("txtAdsStatus", string.Empty, 0, -4);
+    }
+
+    static void HomeScene()
+    {
+        MainCamera();
+        Add<exit>(Obj("exit"));
+        Add<loadAdd>(Obj("loadAdd"));
+        Add<GetCountOfAllRowsInDB>(Obj("GetCountOfAllRowsInDB"));
+        GoButton("btn_play", "MenuScene", 0, 3);
+        Add<dailyLevelFromDataBase>(Tappable("btn_daily", 0, 1));
+        GameObject online = Tappable("btn_daily_online", 0, 0);
+        Add<buttonEffect>(online);
+        Add<checkConnection>(online);
+        Add<ParseDemo>(Tappable("ClickToCallParse", 0, -1));
+        GameObject loader = Obj("Panel_loader", 0, 15);
+        Add<LoaderHandler>(loader).loadingText = Label("txt_loading", "Loading", 0, -1, loader);
+        Label("txt_ConnectionException", string.Empty, 0, -3);
+        Add<Share>(Tappable("btn_share", -3, -6));
+        Add<Share_And_Earn>(Tappable("btn_invite", -1, -6));
+        Add<shareLink>(Tappable("btn_share_link", 1, -6));
+        Add<rateUs>(Tappable("btn_rate", 3, -6));
+    }
+
+    static void MenuScene()
+    {
+        MainCamera();
+        GoButton("btn_play_regular", "packScene", 0, 2);
+        GoButton("btn_play_Theme", "themeLevelSelection", 0, 0);
+        GoButton("btn_two_player", "2PlayerNames", 0, -2);
+    }
+
+    static void FlurrySample()
+    {
+        MainCamera();
+        Add<Sample>(Obj("Sample"));
+    }
+}

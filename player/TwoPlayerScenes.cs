@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public static partial class Scenes
+{
+    static void TwoPlayerNames()
+    {
+        MainCamera();
+    }
+
+    static void TwoPlayerMode()
+    {
+        MainCamera();
+    }
+
+    static void TwoPlayerWiningScene()
+    {
+        MainCamera();
+    }
+
+}
