@@ -84,6 +84,48 @@ public static partial class Scenes
         return Engine.MakePrefab(new GameObject(name));
     }
 
+    /// <summary>A grid's cell prefab: its letter, press effect, the collider that mouse messages need, and its handler T.</summary>
+    static GameObject CellPrefab<T>() where T : Component, new()
+    {
+        GameObject cell = Prefab("Cell");
+        Add<TextMesh>(cell);
+        Add<Animator>(cell);
+        Add<BoxCollider>(cell);
+        Add<T>(cell);
+        return cell;
+    }
+
+    /// <summary>The word list's labels word1..word12, which PuzzleCreator fills.</summary>
+    static void WordList()
+    {
+        for (int i = 1; i <= 12; i++) Label("word" + i, string.Empty, 7, 10 - i).color = Color.black;
+    }
+
+    static GameObject Cap(string name)
+    {
+        GameObject cap = Prefab(name);
+        Add<SpriteRenderer>(cap);
+        return cap;
+    }
+
+    /// <summary>The word game's grid (LoadGridAndSetWordsZoomCamera with CellTouch cells), its word list and live line.</summary>
+    static LoadGridAndSetWordsZoomCamera WordGrid()
+    {
+        LoadGridAndSetWordsZoomCamera grid = Add<LoadGridAndSetWordsZoomCamera>(Obj("Grid"));
+        grid.CellPrefab = CellPrefab<CellTouch>();
+        grid.CellPrefab.GetComponent<CellTouch>().LineMaterial = new Material("strip");
+        grid.txt_Level_No = Label("txt_Level_No", string.Empty, -3, 10);
+        WordList();
+        GameObject line = Obj("DrawLine");
+        DrawLine drawLine = Add<DrawLine>(line);
+        drawLine.lineRenderer = Add<LineRenderer>(line);
+        drawLine.pos1 = Obj("pos1").transform;
+        drawLine.pos2 = Obj("pos2").transform;
+        drawLine.roundedCircleLeft = Cap("roundedCircleLeft");
+        drawLine.roundedCircleRight = Cap("roundedCircleRight");
+        return grid;
+    }
+
     static void Logo()
     {
         MainCamera();
