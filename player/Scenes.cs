@@ -126,6 +126,27 @@ public static partial class Scenes
         return grid;
     }
 
+    /// <summary>Win over a strip built inactive, with its star effect prefab.</summary>
+    static Win WinObject(GameObject strip)
+    {
+        strip.SetActive(false);
+        Win win = Add<Win>(Obj("Win"));
+        win.WinStrip = strip;
+        win.starEffect = Prefab("starEffect");
+        Add<SpriteRenderer>(win.starEffect);
+        Add<RotateStar>(win.starEffect);
+        return win;
+    }
+
+    /// <summary>The in-game quit dialog: DialogueBox and its QuitPanel, off screen at x 25, with No and Yes.</summary>
+    static void QuitDialog()
+    {
+        GameObject panel = Obj("QuitPanel", 25, 0);
+        Add<DialogueBox>(Obj("DialogueBox")).QuitPanel = panel;
+        Add<noBtn>(Tappable("noBtn", -1, -1, panel)).QuitPanel = panel;
+        Add<specificBack>(Tappable("yesBtn", 1, -1, panel));
+    }
+
     static void Logo()
     {
         MainCamera();
