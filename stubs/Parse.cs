@@ -1,6 +1,6 @@
 // Stand-in for the Parse SDK and its server (Parse). The server keeps its objects in one text file named
 // by the environment variable PARSE_DATA, one object a line: ClassName<TAB>key=value<TAB>key=value.
-// SaveAsync adds a line; queries read the file. No file: no objects.
+// SaveAsync adds a line; queries read the file. No file: no objects. No setting: no server, and each call faults.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,6 +28,7 @@ namespace Parse
 
         public Task SaveAsync()
         {
+            if (DataFile == null) return Task.FromException(Unreachable());
             string line = className + string.Concat(fields.Select(f => "\t" + f.Key + "=" + f.Value)) + Environment.NewLine;
             File.AppendAllText(DataFile, line);
             return Task.FromResult(true);
@@ -38,7 +39,9 @@ namespace Parse
             return new ParseQuery<ParseObject>(() => ReadAll().Where(o => o.className == className));
         }
 
-        static string DataFile { get { return Environment.GetEnvironmentVariable("PARSE_DATA") ?? "parse-data.txt"; } }
+        static string DataFile { get { return Environment.GetEnvironmentVariable("PARSE_DATA"); } }
+
+        internal static Exception Unreachable() { return new IOException("The Parse server can't be reached: PARSE_DATA is not set."); }
 
         static IEnumerable<ParseObject> ReadAll()
         {
@@ -74,11 +77,16 @@ namespace Parse
 
         public ParseQuery<T> Limit(int count) { return new ParseQuery<T>(() => source().Take(count)); }
 
-        public Task<IEnumerable<T>> FindAsync() { return Task.FromResult<IEnumerable<T>>(source().ToList()); }
+        public Task<IEnumerable<T>> FindAsync()
+        {
+            if (Environment.GetEnvironmentVariable("PARSE_DATA") == null) return Task.FromException<IEnumerable<T>>(ParseObject.Unreachable());
+            return Task.FromResult<IEnumerable<T>>(source().ToList());
+        }
 
         /// <summary>Faults when nothing matches.</summary>
         public Task<T> FirstAsync()
         {
+            if (Environment.GetEnvironmentVariable("PARSE_DATA") == null) return Task.FromException<T>(ParseObject.Unreachable());
             T first = source().FirstOrDefault();
             if (first == null) return Task.FromException<T>(new InvalidOperationException("No results matched the query."));
             return Task.FromResult(first);

@@ -9,7 +9,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>A new run of the player, as a user starts it: fresh data folder, the scripts' statics as at
-/// start, and the Parse server's data in a file of its own.</summary>
+/// start, and the Parse server's data in a file of its own (none: no server).</summary>
 public class Run
 {
     public readonly string Data = Path.Combine(Path.GetTempPath(), "ws-" + Guid.NewGuid().ToString("N")) + "/";
@@ -19,8 +19,8 @@ public class Run
     public Run(string scene = "HomeScene", bool maths = false, params string[] parseRows)
     {
         Directory.CreateDirectory(Data);
-        Environment.SetEnvironmentVariable("PARSE_DATA", Data + "parse.txt");
-        File.WriteAllLines(Data + "parse.txt", parseRows);
+        Environment.SetEnvironmentVariable("PARSE_DATA", parseRows == null ? null : Data + "parse.txt");
+        if (parseRows != null) File.WriteAllLines(Data + "parse.txt", parseRows);
         foreach (Type t in typeof(Go).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
         {
             foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
