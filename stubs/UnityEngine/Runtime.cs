@@ -125,17 +125,15 @@ namespace UnityEngine
     {
         public readonly Vector3[] positions = new Vector3[2];
         public Color startColor { get; private set; } = Color.white;
-        public float startWidth { get; private set; } = 1f;
         public void SetPosition(int index, Vector3 position) { positions[index] = position; }
         public void SetColors(Color start, Color end) { startColor = start; }
-        public void SetWidth(float start, float end) { startWidth = start; }
+        public void SetWidth(float start, float end) { }
     }
 
     public class Animator : Behaviour
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         public void SetBool(string name, bool value) { bools[name] = value; }
-        public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
     }
 
     public class Collider : Component

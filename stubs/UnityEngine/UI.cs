@@ -35,7 +35,6 @@ namespace UnityEngine.UI
     public class Text : Behaviour
     {
         public string text { get; set; } = string.Empty;
-        public Color color { get; set; } = Color.black;
     }
 
     public class Image : Behaviour { }
