@@ -56,8 +56,7 @@ public class DailyTests
         Assert.Equal(Today, PlayerPrefs.GetString("currDate"));
         Assert.Equal("DailyWordSearch", Engine.LoadedScene);
         Assert.Equal(Today, Run.Text("CurrentDate_text").text);
-        // The grid skips the list's first two entries: offline, the level's words show from the third on.
-        string[] words = Level(run, level).Skip(1).Where(w => w != null).Skip(2).ToArray();
+        string[] words = Level(run, level).Skip(1).Where(w => w != null).ToArray();
         CheckWords(run, words);
 
         run.Do("key Escape", "tap yesBtn", "key Escape");
@@ -70,6 +69,24 @@ public class DailyTests
         Assert.NotNull(GameObject.Find("WinStrip"));
         Assert.Matches("^00:0[0-9]$", Run.Text("txt_time").text);
         Assert.Equal(new Vector3(-1, 30, -10), Camera.main.transform.position);
+    }
+
+    [Fact]
+    public void AfterTheThemeLevelsTheDaysPuzzleStillReadsTheLevelsTable()
+    {
+        var run = new Run();
+        run.Do("tap btn_play", "tap btn_play_Theme", "key Escape", "key Escape", "tap btn_daily");
+        CheckWords(run, Level(run, PlayerPrefs.GetInt("randLevelNo")).Skip(1).Where(w => w != null).ToList());
+    }
+
+    [Fact]
+    public void ADaysWinDoesNotEndTheNextTwoPlayerMatch()
+    {
+        var run = new Run();
+        run.Do("tap btn_daily");
+        CheckWords(run, Level(run, PlayerPrefs.GetInt("randLevelNo")).Skip(1).Where(w => w != null).ToList(), drag: true);
+        run.Do("key Escape", "tap yesBtn", "tap btn_two_player", "tap btnOk");
+        Assert.Equal("2PlayerMode", Engine.LoadedScene);
     }
 
     [Fact]

@@ -268,6 +268,15 @@ public class WordGameTests
     }
 
     [Fact]
+    public void AfterYesTheNextLevelsFirstEscapeOpensTheDialog()
+    {
+        var run = Level(1);
+        run.Do("key Escape", "tap yesBtn", "tap 1", "tap 1", "key Escape");
+        Assert.Equal(0, GameObject.Find("QuitPanel").transform.position.x);
+        Assert.Equal(0, Time.timeScale);
+    }
+
+    [Fact]
     public void TheLevelShowsItsNumberWordCountAndFixedWord()
     {
         Level(3, 3);

@@ -182,7 +182,7 @@ public class DailyWordFromParse : MonoBehaviour
 	{		
 		print ("Hey calling now ..");		
 		allwordsList = new List<string> ();
-		// The first two entries of DailyWordList are skipped; only the rest are words.
+		// The first two entries of DailyWordList are the date and the level number; only the rest are words.
 		for (int j = 2; j < dailyLevelFromDataBase.DailyWordList.Count; j++) {
 			allwordsList.Add (dailyLevelFromDataBase.DailyWordList [j]);
 			print (allwordsList.Count);

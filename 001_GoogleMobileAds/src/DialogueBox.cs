@@ -9,6 +9,12 @@ public class DialogueBox : MonoBehaviour
 	public static bool toggle = false;
 	public GameObject QuitPanel;
 
+	// Each level starts with the dialog shut, whichever button closed it last.
+	void Start ()
+	{
+		toggle = false;
+	}
+
 	void Update ()
 	{
 		if (Input.GetKeyDown (KeyCode.Escape)) {

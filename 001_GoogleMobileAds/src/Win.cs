@@ -30,8 +30,7 @@ public class Win : MonoBehaviour {
             {
                 WinStrip.SetActive(true);
                 Once = true;
-                // Only the CellTouch flag is cleared here; the other two modes' flags stay set.
-                CellTouch.isCompletedWords = false;
+                CellTouch.isCompletedWords = cellTouchMaths.isCompletedWords = CellTouchDailyWord.isCompletedWords = false;
                 
                 
 

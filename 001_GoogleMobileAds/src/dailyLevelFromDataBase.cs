@@ -47,6 +47,7 @@ public class dailyLevelFromDataBase: MonoBehaviour
 	{
 		
 		FlurryManager.logEvent ("btn_today_level");
+		Go.whichMode = string.Empty;
 		// Reads the saved number rather than the field, so every run on the same day loads the
 		// same level.
 		selectLevel (PlayerPrefs.GetInt ("randLevelNo"));
@@ -62,7 +63,7 @@ public class dailyLevelFromDataBase: MonoBehaviour
 	{
 		List<string> allWord = new List<string > ();
 
-		DailyWordList = new List<string>();
+		DailyWordList = new List<string> { PlayerPrefs.GetString ("currDate"), levelNo.ToString () };
 
 
 		conn = "URI=file:" + Application.persistentDataPath + "sample.db"; //Path to database.
