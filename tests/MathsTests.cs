@@ -95,9 +95,9 @@ public class MathsTests
     public void LevelPageLocksItsThumbnailsAndKeepsTheChoiceOfAnOpenOne()
     {
         var run = new Run("levelPage");
-        // levelPageRuntime lays out (count / 5) x (count / 5) thumbnails: 40 x 40 for 200 levels.
-        Assert.NotNull(GameObject.Find("1600"));
-        Assert.Null(GameObject.Find("1601"));
+        // levelPageRuntime lays out one thumbnail for each of the 200 levels.
+        Assert.NotNull(GameObject.Find("200"));
+        Assert.Null(GameObject.Find("201"));
         PlayerPrefs.SetInt("MaxLevelUnlock", 2);
         run.Player.Start("levelPage");
         Assert.Equal(0, GameObject.Find("2").transform.childCount);

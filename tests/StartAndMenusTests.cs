@@ -61,7 +61,7 @@ public class StartAndMenusTests
         run.Do("tap btn_share");
         string png = Directory.GetFiles(run.Data, "*.png").Single();
         Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(png).Take(4));
-        Assert.Contains("startActivity: Intent { act=android.intent.action.SEND typ=image/jpeg extras={android.intent.extra.STREAM=file://" + png + "} }", run.Output);
+        Assert.Contains("startActivity: Intent { act=android.intent.action.SEND typ=image/png extras={android.intent.extra.STREAM=file://" + png + "} }", run.Output);
     }
 
     [Fact]

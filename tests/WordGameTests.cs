@@ -240,6 +240,7 @@ public class WordGameTests
         run.Do("tap btn_play", "tap btn_play_Theme", "tap Food 50");
         Assert.Equal(50, loadLevelUI.levelSwitchValueTheme);
         FindAll(run);
+        Assert.Equal(0, PreferenceManager.GetScoreOfLevel(50));
         run.Do("wait 3", "tap btn_next");
         Assert.Equal("HomeScene", Engine.LoadedScene);
     }

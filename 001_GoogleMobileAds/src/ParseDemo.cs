@@ -36,7 +36,7 @@ public class ParseDemo : MonoBehaviour {
 	void Start () 
 	{
 		GameObject.Find("txt_ConnectionException").GetComponent<TextMesh>().text = string.Empty;
-		// The connection opened here stays open and is reused by the background callback.
+		// The connection opened here stays open until OnDestroy and is reused by the background callback.
 		conn = "URI=file:" + Application.persistentDataPath+"sample.db";
 		string filepath =Application.persistentDataPath +"sample.db";
 		if(! File.Exists(filepath))
@@ -89,6 +89,7 @@ public class ParseDemo : MonoBehaviour {
 			GameObject clickToCallParse = GameObject.Find("ClickToCallParse");
 			clickToCallParse.SetActive(false);
 			ThreadEnded = false;
+			TimeOutBool = false;
 			
 			// The stored record count only ever grows.
 			if(RecordsCountFromParse.recordCount > PreferenceManager.GetRecordsCount())
@@ -98,6 +99,10 @@ public class ParseDemo : MonoBehaviour {
 		}
 	}
 
+	void OnDestroy()
+	{
+		dbconn.Close ();
+	}
 
 	#endregion APICalls
 
@@ -176,6 +181,7 @@ public class ParseDemo : MonoBehaviour {
 				{
 					print(" ! Please check for duplicate records in Primary Key " + e.Message);
 				}
+				dbcmd.Dispose ();
 				
 			}
 			// Set even when some inserts failed.

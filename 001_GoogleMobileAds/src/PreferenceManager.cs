@@ -117,15 +117,13 @@ public class PreferenceManager : MonoBehaviour {
 	//For Theme Level
 	public static void SetScoreOfThemeLevel(int levelScore, int levelNumber)
 	{
-		// Theme scores share the "level_Score_" key with regular levels, so the same level number
-		// overwrites the other mode's score.
-		PlayerPrefs.SetInt("level_Score_"+levelNumber, levelScore);
+		PlayerPrefs.SetInt("level_Score_Theme"+levelNumber, levelScore);
 		PlayerPrefs.Save ();
 	}
 	
 	public static int GetScoreOfThemeLevel(int levelNumber)
 	{
-		int levelScore = PlayerPrefs.GetInt("level_Score_"+levelNumber);
+		int levelScore = PlayerPrefs.GetInt("level_Score_Theme"+levelNumber);
 		return levelScore;
 	}
 

@@ -125,6 +125,7 @@ public class RunTime_LevelPage : MonoBehaviour
 
         dbcmd.Dispose();
         dbcmd = null;
+        cmnd_read.Dispose();
 
 
 

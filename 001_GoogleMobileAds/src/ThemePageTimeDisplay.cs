@@ -27,7 +27,7 @@ public class ThemePageTimeDisplay : MonoBehaviour {
             int min = normal % 60;
             if (min <= 9)
             {
-                GetComponent<Text>().text = "0" + sec + ":0" + min;
+                GetComponent<Text>().text = sec.ToString("00") + ":0" + min;
             }
             else if (sec <= 9)
             {

@@ -44,7 +44,7 @@ public class Win : MonoBehaviour {
                 // Zero-pads the time display. For example, min 3 and sec 7 gives "03:07".
                 if (inGameTime.sec <= 9)
                 {
-                    WinStrip.GetComponentInChildren<TextMesh>().text = "0" + inGameTime.min + ":0" + inGameTime.sec;
+                    WinStrip.GetComponentInChildren<TextMesh>().text = inGameTime.min.ToString("00") + ":0" + inGameTime.sec;
 
                 }
                 else if (inGameTime.min <= 9)

@@ -37,7 +37,7 @@ public class bestTime : MonoBehaviour
                 print("SecFromPref " + min);
                 if (min <= 9)
                 {
-                    GetComponent<TextMesh>().text = "0" + sec + ":0" + min;
+                    GetComponent<TextMesh>().text = sec.ToString("00") + ":0" + min;
                 }
                 else if (sec <= 9)
                 {
@@ -66,7 +66,7 @@ public class bestTime : MonoBehaviour
                 print("SecFromPref " + min);
                 if (min <= 9)
                 {
-                    GetComponent<TextMesh>().text = "0" + sec + ":0" + min;
+                    GetComponent<TextMesh>().text = sec.ToString("00") + ":0" + min;
                 }
                 else if (sec <= 9)
                 {
@@ -108,7 +108,7 @@ public class bestTime : MonoBehaviour
                     if (inGameTime.time < PreferenceManager.GetLevelBestTime(loadLevelUI.levelSwitchValue))
                         PreferenceManager.SetLevelBestTime(loadLevelUI.levelSwitchValue, (int)inGameTime.time);
                 }
-                GetComponent<TextMesh>().text = "0" + inGameTime.min + ":0" + inGameTime.sec;
+                GetComponent<TextMesh>().text = inGameTime.min.ToString("00") + ":0" + inGameTime.sec;
 
             }
             else if (inGameTime.min <= 9)

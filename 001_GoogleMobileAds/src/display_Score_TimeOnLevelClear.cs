@@ -12,7 +12,7 @@ public class display_Score_TimeOnLevelClear : MonoBehaviour {
 		// Formatting branches are checked in order: a single-digit second is padded first, so for
 		// example 3 min 5 s gives "03:05".
 		if(inGameTime.sec <= 9) {
-			txtTime.text = "0"+inGameTime.min+":0"+inGameTime.sec ;
+			txtTime.text = inGameTime.min.ToString("00")+":0"+inGameTime.sec ;
 		} else if(inGameTime.min <= 9) {
 			txtTime.text = "0"+inGameTime.min+":"+inGameTime.sec ;
 		} else {

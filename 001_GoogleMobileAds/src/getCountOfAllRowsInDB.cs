@@ -50,6 +50,7 @@ public class GetCountOfAllRowsInDB : MonoBehaviour {
 		reader = null;
 		dbcmd.Dispose ();
 		dbcmd = null;
+		dbcmd2.Dispose ();
 		dbconn.Close ();
 		dbconn = null;
 	}

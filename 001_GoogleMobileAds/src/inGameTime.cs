@@ -55,7 +55,7 @@ public class inGameTime : MonoBehaviour {
             RoundedTime = string.Format("{0:0.00}",time);
             if(sec <=9)
             {
-                GetComponent<TextMesh>().text ="0"+min+":0"+sec;
+                GetComponent<TextMesh>().text =min.ToString("00")+":0"+sec;
             }
             else if(min <= 9)
             {

@@ -9,10 +9,9 @@ public class levelPageRuntime : MonoBehaviour {
 	void Start () {
 		print("Records in database "+GetCountOfAllRowsInDB.Number_Of_Rows_In_DB);
 		print("Records in parse DB "+ParseDemo.Number_Of_Rows_IN_Parse_DB);
-		// Rows and columns both use the row count divided by 5, so 25 records give a 5 by 5 grid
-		// of 25 buttons.
+		// Rows of 5 buttons, one button for each record: 25 records give a 5 by 5 grid.
 		numberOfRows = GetCountOfAllRowsInDB.Number_Of_Rows_In_DB/5;
-		numberOfColumn = GetCountOfAllRowsInDB.Number_Of_Rows_In_DB/5;
+		numberOfColumn = 5;
 		print(numberOfRows+" ");
 		print(numberOfColumn+" ");
 		for(int i=1;i<=numberOfRows ;i++)

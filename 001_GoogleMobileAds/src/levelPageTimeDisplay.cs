@@ -23,7 +23,7 @@ public class levelPageTimeDisplay : MonoBehaviour {
 
 			if(sec <= 9)
 			{
-				gameObject.GetComponent<Text>().text ="0"+min+":0"+sec;
+				gameObject.GetComponent<Text>().text =min.ToString("00")+":0"+sec;
 			}
 			else if(min <= 9)
 			{

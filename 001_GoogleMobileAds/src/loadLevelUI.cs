@@ -111,7 +111,7 @@ public class loadLevelUI : MonoBehaviour {
 		{
 			FlurryManager.logEvent("classic_level_3_"+levelThumbId%50);
 		}
-		if(levelThumbId >= 111 && levelThumbId <=120)
+		if(levelThumbId >= 151 && levelThumbId <=160)
 		{
 			FlurryManager.logEvent("classic_level_4_"+levelThumbId%50);
 		}

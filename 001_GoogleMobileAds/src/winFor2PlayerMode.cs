@@ -18,7 +18,7 @@ public class winFor2PlayerMode : MonoBehaviour
 		if (CellTouch.isCompletedWords || cellTouchMaths.isCompletedWords|| CellTouchDailyWord.isCompletedWords) {
 			
 			if (!Once) {
-				Once = false;
+				Once = true;
 				Application.LoadLevel ("2PlayerWiningScene");
 			}	
 

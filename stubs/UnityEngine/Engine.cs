@@ -157,6 +157,8 @@ namespace UnityEngine
 
         static void Unload()
         {
+            foreach (Component c in components.ToArray())
+                if (c is MonoBehaviour && ((MonoBehaviour)c).awoken) Send(c, "OnDestroy");
             foreach (GameObject go in objects)
             {
                 go.destroyed = true;
