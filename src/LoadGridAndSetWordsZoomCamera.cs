@@ -121,17 +121,17 @@ public class LoadGridAndSetWordsZoomCamera : MonoBehaviour {
 	
 	void FillGarabage()
 	{
-		// The loop named col runs to GridRow, so x spans 0 to 7, y spans 0 to 8, and cells are
-		// named Cell_x_y.
-		for (int col = 0; col < GridRow; col ++) 
+		// Rows run to GridRow and columns to GridColum, so x spans 0 to 7, y spans 0 to 8, and
+		// cells are named Cell_x_y.
+		for (int row = 0; row < GridRow; row ++) 
 			{
-				for (int row = 0; row < GridColum; row ++) 
+				for (int col = 0; col < GridColum; col ++) 
 				 {
-					GameObject cellObj = (GameObject)Instantiate(CellPrefab, new Vector3 (row, col, 0f), Quaternion.identity);
-					cellObj.transform.name = "Cell_" + row + "_" + col;
+					GameObject cellObj = (GameObject)Instantiate(CellPrefab, new Vector3 (col, row, 0f), Quaternion.identity);
+					cellObj.transform.name = "Cell_" + col + "_" + row;
 					cellObj.transform.parent = gameObject.transform;
-					cellObj.GetComponent<CellTouch> ().CellIndex_Row = row;
-					cellObj.GetComponent<CellTouch> ().CellIndex_Column = col;
+					cellObj.GetComponent<CellTouch> ().CellIndex_Row = col;
+					cellObj.GetComponent<CellTouch> ().CellIndex_Column = row;
 					// Every cell is filled at random first; placed words then overwrite their
 					// cells.
 					cellObj.GetComponent<TextMesh> ().text = GetRandomChar ().ToString ();

@@ -20,22 +20,22 @@ public class ThemePageTimeDisplay : MonoBehaviour {
         else
         {
             print("here 2 " + (gameObject.transform.name));
-            int normal = PreferenceManager.GetThemeLevelBestTime(int.Parse(gameObject.transform.name));
-            print("unformat " + normal);
+            int time = PreferenceManager.GetThemeLevelBestTime(int.Parse(gameObject.transform.name));
+            print("unformat " + time);
             // Splits stored seconds by 60. For example, 125 gives 2 and 5, shown as "02:05".
-            int sec = (normal / 60); ;
-            int min = normal % 60;
-            if (min <= 9)
+            int min = time / 60;
+            int sec = time % 60;
+            if (sec <= 9)
             {
-                GetComponent<Text>().text = sec.ToString("00") + ":0" + min;
+                GetComponent<Text>().text = min.ToString("00") + ":0" + sec;
             }
-            else if (sec <= 9)
+            else if (min <= 9)
             {
-                GetComponent<Text>().text = "0" + sec + ":" + min;
+                GetComponent<Text>().text = "0" + min + ":" + sec;
             }
             else
             {
-                GetComponent<Text>().text = string.Empty + sec + ":" + min;
+                GetComponent<Text>().text = string.Empty + min + ":" + sec;
             }
         }
     }

@@ -28,24 +28,24 @@ public class bestTime : MonoBehaviour
             }
             else
             {
-                int normal = PreferenceManager.GetThemeLevelBestTime(loadLevelUI.levelSwitchValueTheme);
+                int time = PreferenceManager.GetThemeLevelBestTime(loadLevelUI.levelSwitchValueTheme);
                 // Stored values are whole seconds. For example, 125 gives 2 and 5, shown as
                 // "02:05".
-                int sec = (normal / 60); ;
-                int min = normal % 60;
-                print("MinFromPref " + sec);
-                print("SecFromPref " + min);
-                if (min <= 9)
+                int min = time / 60;
+                int sec = time % 60;
+                print("MinFromPref " + min);
+                print("SecFromPref " + sec);
+                if (sec <= 9)
                 {
-                    GetComponent<TextMesh>().text = sec.ToString("00") + ":0" + min;
+                    GetComponent<TextMesh>().text = min.ToString("00") + ":0" + sec;
                 }
-                else if (sec <= 9)
+                else if (min <= 9)
                 {
-                    GetComponent<TextMesh>().text = "0" + sec + ":" + min;
+                    GetComponent<TextMesh>().text = "0" + min + ":" + sec;
                 }
                 else
                 {
-                    GetComponent<TextMesh>().text = string.Empty + sec + ":" + min;
+                    GetComponent<TextMesh>().text = string.Empty + min + ":" + sec;
                 }
             }
         }
@@ -59,22 +59,22 @@ public class bestTime : MonoBehaviour
             }
             else
             {
-                int normal = PreferenceManager.GetLevelBestTime(loadLevelUI.levelSwitchValue);
-                int sec = (normal / 60); ;
-                int min = normal % 60;
-                print("MinFromPref " + sec);
-                print("SecFromPref " + min);
-                if (min <= 9)
+                int time = PreferenceManager.GetLevelBestTime(loadLevelUI.levelSwitchValue);
+                int min = time / 60;
+                int sec = time % 60;
+                print("MinFromPref " + min);
+                print("SecFromPref " + sec);
+                if (sec <= 9)
                 {
-                    GetComponent<TextMesh>().text = sec.ToString("00") + ":0" + min;
+                    GetComponent<TextMesh>().text = min.ToString("00") + ":0" + sec;
                 }
-                else if (sec <= 9)
+                else if (min <= 9)
                 {
-                    GetComponent<TextMesh>().text = "0" + sec + ":" + min;
+                    GetComponent<TextMesh>().text = "0" + min + ":" + sec;
                 }
                 else
                 {
-                    GetComponent<TextMesh>().text = string.Empty + sec + ":" + min;
+                    GetComponent<TextMesh>().text = string.Empty + min + ":" + sec;
                 }
             }
         }
