@@ -33,11 +33,10 @@ public class GetCountOfAllRowsInDB : MonoBehaviour {
 		}
 		IDbConnection dbconn = new SqliteConnection (conn);
 		dbconn.Open ();
-		IDbCommand dbcmd = dbconn.CreateCommand ();
 		string sqlQuery = "SELECT * FROM levels";
-		IDbCommand dbcmd2 = dbconn.CreateCommand ();
-		dbcmd2.CommandText = sqlQuery;
-		IDataReader reader = dbcmd2.ExecuteReader ();
+		IDbCommand dbcmd = dbconn.CreateCommand ();
+		dbcmd.CommandText = sqlQuery;
+		IDataReader reader = dbcmd.ExecuteReader ();
 		// Rows are counted one at a time by reading the whole table.
 		while(reader.Read())
 		{
@@ -50,7 +49,6 @@ public class GetCountOfAllRowsInDB : MonoBehaviour {
 		reader = null;
 		dbcmd.Dispose ();
 		dbcmd = null;
-		dbcmd2.Dispose ();
 		dbconn.Close ();
 		dbconn = null;
 	}

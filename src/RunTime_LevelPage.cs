@@ -88,17 +88,15 @@ public class RunTime_LevelPage : MonoBehaviour
         dbcon = new SqliteConnection(conn);
         dbcon.Open();
 
-        IDbCommand dbcmd;
         IDataReader reader;
-        dbcmd = dbcon.CreateCommand();
-        string q_createTable = "SELECT * FROM levels";
+        string sqlQuery = "SELECT * FROM levels";
 
 
 
         IDbCommand cmnd_read = dbcon.CreateCommand();
 
 
-        cmnd_read.CommandText = q_createTable;
+        cmnd_read.CommandText = sqlQuery;
 
 
 
@@ -123,8 +121,6 @@ public class RunTime_LevelPage : MonoBehaviour
         reader.Close();
         reader = null;
 
-        dbcmd.Dispose();
-        dbcmd = null;
         cmnd_read.Dispose();
 
 
