@@ -5,10 +5,6 @@ using UnityEngine;
 public class PuzzleCreator : MonoBehaviour {
 
 
-    public PuzzleCreator()
-    {
-
-    }
 
     /// <summary>
     /// Writes one wordString element per cell along the path from start_XY to end_XY, using cells

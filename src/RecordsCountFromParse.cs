@@ -7,10 +7,6 @@ using Parse;
 
 public class RecordsCountFromParse : MonoBehaviour {
     public static int recordCount;
-    public RecordsCountFromParse()
-    {
-        
-    }
     void Start()
     {
         print("recordCount at start from pref : " + PreferenceManager.GetRecordsCount());

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Boo.Lang;
 
-[System.Serializable]
 public class Sample : MonoBehaviour
 {
     public virtual void OnGUI ()
@@ -38,9 +37,4 @@ public class Sample : MonoBehaviour
             // Sends a sample error report rather than throwing an exception.
             FlurryManager.onError("error", "sample error", "Sample Exception");
         }
-    }
-
-    public virtual void Main ()
-    {
-    }
-}
+    }}

@@ -6,10 +6,6 @@ using System.IO;
 public class Share : MonoBehaviour
 {
     bool isProcessing;
-    public Share()
-    {
-      
-    }
     void OnMouseDown()
     {
         

@@ -2,10 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 public class ThemePageTimeDisplay : MonoBehaviour {
 
-    public ThemePageTimeDisplay()
-    {
-        
-    }
 	// Use this for initialization
 	void Start () {
         print("parent.parent " + transform.name);

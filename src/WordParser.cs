@@ -5,9 +5,6 @@ using System;
 public class WordParser {
   
 
-	public WordParser(){
-
-	}
 
 	/// <summary>
 	/// Splits on commas only and keeps empty entries, so "a,,b" gives three elements.

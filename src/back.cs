@@ -3,10 +3,6 @@ using UnityEngine;
 public class back : MonoBehaviour
 {
     public string whereToGo;
-    public back()
-    {
-
-    }
 	void Start () {
 	
 	}

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class bestTime : MonoBehaviour
 {
-    public bestTime()
-    {
-
-    }
     // Use this for initialization
     void Start()
     {

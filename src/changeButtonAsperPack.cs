@@ -4,10 +4,6 @@ using UnityEngine.UI;
 public class changeButtonAsperPack : MonoBehaviour
 {
     public Button[] btnArray;
-    public changeButtonAsperPack()
-    {
-
-    }
     void Awake()
     {
 

@@ -1,13 +1,12 @@
 using System;
 using UnityEngine;
 
-[System.Serializable]
 public class currentLevelStatus : MonoBehaviour
 {
     /// <summary>
     /// Static, so the chosen level persists across scene loads; starts at level 1.
     /// </summary>
-    [NonSerialized] public static int currentLevel = 1;  
+    public static int currentLevel = 1;  
 
     public virtual void Start ()
     {
@@ -15,9 +14,4 @@ public class currentLevelStatus : MonoBehaviour
 
     public virtual void Update ()
     {
-    }
-
-    public virtual void Main ()
-    {
-    }
-}
+    }}

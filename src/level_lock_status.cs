@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
-[System.Serializable]
 public class level_lock_status : MonoBehaviour
 {
     public int levelThumbId;
@@ -24,8 +22,5 @@ public class level_lock_status : MonoBehaviour
     {
         // Taps on locked thumbnails are ignored.
         if (levelThumbId <= PlayerPrefs.GetInt("MaxLevelUnlock")) currentLevelStatus.currentLevel = levelThumbId;
-    }
-    public virtual void Main ()
-    {
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-[System.Serializable]
 public class logoanimi : MonoBehaviour
 {
     public Animator animator;
@@ -31,8 +30,5 @@ public class logoanimi : MonoBehaviour
         if(tim==100)
 
             Application.LoadLevel(1);
-    }
-    public virtual void Main ()
-    {
     }
 }

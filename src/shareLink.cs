@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class shareLink : MonoBehaviour {
 	
-	public shareLink() {}
 	
 	private string subject = "WORD-O-MAZE";
 	private string body = "GAME LINK HERE + DESCRIPTION";
