@@ -17,7 +17,7 @@ public class ColorCorrectWord : MonoBehaviour
 				GameObject cellObj = GameObject.Find ("Cell_" + i + "_" + word.start_XY.y);
 				Color colorTocolor = new Color (71 / 255f, 200 / 255f, 202 / 255f);
 				cellObj.GetComponent<TextMesh> ().color = colorTocolor;
-				cellObj.gameObject.tag = "validCell";
+				cellObj.tag = "validCell";
 				wordIndex++;
 			}
 		} else if (GetDirection (word.start_XY, word.end_XY) == Direction.Vertical) {

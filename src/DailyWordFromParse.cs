@@ -90,11 +90,9 @@ public class DailyWordFromParse : MonoBehaviour
 
 	public string GetRandomChar ()
 	{
-		string str;
 		// Each entry is picked with equal chance; entries that appear twice are twice as likely.
 		randomAlpha = UnityEngine.Random.Range (0, RandomLetters.Count);
-		str = RandomLetters [randomAlpha];
-		return str;
+		return RandomLetters [randomAlpha];
 	}
 
 	void setPosAndScale ()
@@ -127,7 +125,7 @@ public class DailyWordFromParse : MonoBehaviour
 				// CellIndex_Column; the touch code depends on this swap.
 				cell.GetComponent<CellTouchDailyWord> ().CellIndex_Row = column;
 				cell.GetComponent<CellTouchDailyWord> ().CellIndex_Column = row;
-				cell.GetComponent<TextMesh> ().text = GetRandomChar ().ToString ();
+				cell.GetComponent<TextMesh> ().text = GetRandomChar ();
 			}
 		}
 		setPosAndScale ();		

@@ -41,7 +41,7 @@ public class DatabaseConnectivity : MonoBehaviour
 			while (!loadDb.isDone) {}			
 			File.WriteAllBytes (filepath, loadDb.bytes);
 		}
-		IDbConnection dbconn = (IDbConnection)new SqliteConnection (conn);
+		IDbConnection dbconn = new SqliteConnection (conn);
 		dbconn.Open ();
 		IDbCommand dbcmd = dbconn.CreateCommand ();
 		

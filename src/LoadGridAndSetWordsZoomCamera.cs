@@ -114,9 +114,7 @@ public class LoadGridAndSetWordsZoomCamera : MonoBehaviour {
 	public string GetRandomChar()
 	{
 		randomAlpha = UnityEngine.Random.Range(0,RandomLetters.Count);
-		string returnString  = RandomLetters[randomAlpha];
-		
-		return returnString;
+		return RandomLetters[randomAlpha];
 	}
 	
 	void FillGarabage()
@@ -134,7 +132,7 @@ public class LoadGridAndSetWordsZoomCamera : MonoBehaviour {
 					cellObj.GetComponent<CellTouch> ().CellIndex_Column = row;
 					// Every cell is filled at random first; placed words then overwrite their
 					// cells.
-					cellObj.GetComponent<TextMesh> ().text = GetRandomChar ().ToString ();
+					cellObj.GetComponent<TextMesh> ().text = GetRandomChar ();
 				}
 			}
 			setPosAndScale();

@@ -19,8 +19,7 @@ public class PreferenceManager : MonoBehaviour {
 
 	public static int GetRecordsCount()
 	{
-		int recordsCounter = PlayerPrefs.GetInt ("records_count", 0);
-		return recordsCounter;
+		return PlayerPrefs.GetInt ("records_count", 0);
 	}
 
 	public static void SetRecordsCount(int pRecordsCount)
@@ -33,8 +32,7 @@ public class PreferenceManager : MonoBehaviour {
 	public static int GetLevelBestTime (int pLevelNumber)
 	{
 		// A level with no time recorded reads as int.MaxValue, so any real time beats it.
-		int bestSecond = PlayerPrefs.GetInt ("best_time_" + pLevelNumber, int.MaxValue);
-		return bestSecond;
+		return PlayerPrefs.GetInt ("best_time_" + pLevelNumber, int.MaxValue);
 	}
 
 	/// <summary>
@@ -51,8 +49,7 @@ public class PreferenceManager : MonoBehaviour {
 	public static int GetThemeLevelBestTime (int pLevelNumber)
 	{
 		// The theme key has no separator, so theme level 1 is stored as "best_time_theme1".
-		int bestSecond = PlayerPrefs.GetInt ("best_time_theme" + pLevelNumber, int.MaxValue);
-		return bestSecond;
+		return PlayerPrefs.GetInt ("best_time_theme" + pLevelNumber, int.MaxValue);
 	}
 	
 	/// <summary>
@@ -78,8 +75,7 @@ public class PreferenceManager : MonoBehaviour {
 	public static int GetNumberOfStar(int levelNumber)
 	{
 	    // Reads 0 when no stars are stored.
-	    int numberOfStarEarned = PlayerPrefs.GetInt("number_of_star_"+levelNumber);
-		return numberOfStarEarned;
+		return PlayerPrefs.GetInt("number_of_star_"+levelNumber);
 	}
 
 	//For Theme level
@@ -94,8 +90,7 @@ public class PreferenceManager : MonoBehaviour {
 	
 	public static int GetNumberOfStarTheme(int levelNumber)
 	{
-		int numberOfStarEarned = PlayerPrefs.GetInt("number_of_star_Theme"+levelNumber);
-		return numberOfStarEarned;
+		return PlayerPrefs.GetInt("number_of_star_Theme"+levelNumber);
 	}
 
 	//For Maharashtra Level
@@ -110,8 +105,7 @@ public class PreferenceManager : MonoBehaviour {
 	
 	public static int GetScoreOfLevel(int levelNumber)
 	{
-		int levelScore = PlayerPrefs.GetInt("level_Score_"+levelNumber);
-		return levelScore;
+		return PlayerPrefs.GetInt("level_Score_"+levelNumber);
 	}
 
 	//For Theme Level
@@ -123,8 +117,7 @@ public class PreferenceManager : MonoBehaviour {
 	
 	public static int GetScoreOfThemeLevel(int levelNumber)
 	{
-		int levelScore = PlayerPrefs.GetInt("level_Score_Theme"+levelNumber);
-		return levelScore;
+		return PlayerPrefs.GetInt("level_Score_Theme"+levelNumber);
 	}
 
 
@@ -137,7 +130,6 @@ public class PreferenceManager : MonoBehaviour {
 	public static int GetThemeBasedMaxLevelUnlock()
 	{
 		// Reads 0 when nothing is stored, and no default is applied here.
-		int levelUnLock = PlayerPrefs.GetInt("theme_based_max_level_unlock");
-		return levelUnLock;
+		return PlayerPrefs.GetInt("theme_based_max_level_unlock");
 	}
 }

@@ -4,8 +4,6 @@ using UnityEngine;
 /// </summary>
 public class PuzzleCreator : MonoBehaviour {
 
-
-
     /// <summary>
     /// Writes one wordString element per cell along the path from start_XY to end_XY, using cells
     /// named "Cell_x_y". The array length must match the number of cells on the path.
@@ -23,7 +21,7 @@ public class PuzzleCreator : MonoBehaviour {
             {
                 GameObject obj = GameObject.Find("Cell_" + i + "_" + word.start_XY.y);
                 obj.GetComponent<TextMesh>().text = word.wordString[j];
-                obj.gameObject.tag = "validCell";
+                obj.tag = "validCell";
                 j++;
 
             }

@@ -10,7 +10,6 @@ public class RunTime_LevelPage : MonoBehaviour
     int numberOfRows = 6;
     int numberOfColumns = 5;
 
-
     public static int StartLevelRef = 0;
     // Use this for initialization
     void Start()

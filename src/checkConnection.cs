@@ -28,7 +28,7 @@ public class checkConnection : MonoBehaviour {
         if(GetComponent<buttonEffect>().inRegion) {
             // Starts the timeout countdown in Update; it keeps running while the query is pending.
             TimeOutBool = true;
-            GameObject obj = GameObject.Find("Panel_loader") as GameObject;
+            GameObject obj = GameObject.Find("Panel_loader");
             obj.transform.position = new Vector3(0,0,obj.transform.position.z);
             ReadFromParse();
         }
@@ -51,7 +51,7 @@ public class checkConnection : MonoBehaviour {
                 TimeOutBool = false;
                 TimeOut = 0;
                 
-                GameObject obj = GameObject.Find("Panel_loader") as GameObject;
+                GameObject obj = GameObject.Find("Panel_loader");
                 obj.transform.position = new Vector3(0,15,obj.transform.position.z);
                 StartCoroutine(Notify_Connection_Problem_Text());
             } else {

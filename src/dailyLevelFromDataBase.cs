@@ -84,7 +84,7 @@ public class dailyLevelFromDataBase: MonoBehaviour
 
 		IDbConnection dbconn;
 
-		dbconn = (IDbConnection)new SqliteConnection (conn);
+		dbconn = new SqliteConnection (conn);
 		dbconn.Open (); 
 
 		IDbCommand dbcmd = dbconn.CreateCommand ();

@@ -17,11 +17,11 @@ public class goUI : MonoBehaviour {
 		// The button's object name must parse as its pack number.
 		if(int.Parse(transform.name) <= numerOfPacksUnlock)
 		{
-			transform.GetComponent<Button>().GetComponent<Button>().interactable = true;
+			transform.GetComponent<Button>().interactable = true;
 		}
 		else
 		{
-			transform.GetComponent<Button>().GetComponent<Button>().interactable = false;
+			transform.GetComponent<Button>().interactable = false;
 		}
 	}
 	public void on_Click()

@@ -35,7 +35,7 @@ public class loadLevelUI : MonoBehaviour {
 			else
 			{
 				
-				gameObject.GetComponent<Button>().GetComponent<Button>().interactable = false;
+				gameObject.GetComponent<Button>().interactable = false;
 			}
 		}
 		else
@@ -47,7 +47,7 @@ public class loadLevelUI : MonoBehaviour {
 			else
 			{
 				
-				gameObject.GetComponent<Button>().GetComponent<Button>().interactable = false;
+				gameObject.GetComponent<Button>().interactable = false;
 			}
 		}
 		

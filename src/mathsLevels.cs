@@ -50,8 +50,7 @@ public class mathsLevels : MonoBehaviour
 		// The integer Random.Range excludes its upper bound, so the index is always 0 to Count -
 		// 1.
 		randomAlpha = UnityEngine.Random.Range(0,RandomLetters.Count);
-		string temp=RandomLetters[randomAlpha];
-		return temp;
+		return RandomLetters[randomAlpha];
 	}
 
 	void FillGarabage()
@@ -71,7 +70,7 @@ public class mathsLevels : MonoBehaviour
 				tempCell.transform.parent = this.gameObject.transform;
 				tempCell.GetComponent<cellTouchMaths> ().CellIndex_Row = col;
 				tempCell.GetComponent<cellTouchMaths> ().CellIndex_Column = row;
-				tempCell.GetComponent<TextMesh> ().text =  GetRandomChar().ToString();
+				tempCell.GetComponent<TextMesh> ().text =  GetRandomChar();
 	
 
 			}
