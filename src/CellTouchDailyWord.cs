@@ -154,8 +154,6 @@ public class CellTouchDailyWord : MonoBehaviour
 	{
 		isUp = false;
 		renPos2 = new Vector3 (EndCell.transform.position.x, EndCell.transform.position.y, 0);
-		int horizontalCount = Mathf.Abs (StartCell.GetComponent<CellTouchDailyWord> ().CellIndex_Row - EndCell.GetComponent<CellTouchDailyWord> ().CellIndex_Row);
-		int verticalCount = Mathf.Abs (StartCell.GetComponent<CellTouchDailyWord> ().CellIndex_Column - EndCell.GetComponent<CellTouchDailyWord> ().CellIndex_Column);
 		if (StartCell.GetComponent<CellTouchDailyWord> ().CellIndex_Row == EndCell.GetComponent<CellTouchDailyWord> ().CellIndex_Row) {
 			sameX = true;
 		} else {

@@ -27,10 +27,10 @@ public class LevelLockStatus : MonoBehaviour {
 			return;
 		}
 		
-		GameObject levelImage1 = (GameObject)Instantiate(SpritePrefabLock);
-		levelImage1.transform.parent = transform;
-		levelImage1.transform.localPosition = new Vector2(0f, 0f);
-		levelImage1.name = "lock" + levelThumbId;
+		GameObject objLock = (GameObject)Instantiate(SpritePrefabLock);
+		objLock.transform.parent = transform;
+		objLock.transform.localPosition = new Vector2(0f, 0f);
+		objLock.name = "lock" + levelThumbId;
 		
 	}
 	

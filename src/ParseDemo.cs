@@ -131,8 +131,8 @@ public class ParseDemo : MonoBehaviour {
 
 		ParseQuery<ParseObject> query = ParseObject.GetQuery("WordDataBase");
 		// At most 1000 rows arrive per call.
-		ParseQuery<ParseObject> limitQqery = query.Limit(1000);
-		limitQqery.FindAsync().ContinueWith(t => {
+		ParseQuery<ParseObject> limitQuery = query.Limit(1000);
+		limitQuery.FindAsync().ContinueWith(t => {
 			
 			IEnumerable<ParseObject> results = t.Result;
 			foreach(ParseObject entry in results)

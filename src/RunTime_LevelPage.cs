@@ -15,7 +15,7 @@ public class RunTime_LevelPage : MonoBehaviour
     void Start()
     {
         print("Started");
-        int c  = GetCountOfAllRowsInDBMethod();
+        int rowCount = GetCountOfAllRowsInDBMethod();
   
         // Rows run top to bottom (6 down to 1) and columns left to right, so buttons are numbered
         // in reading order. Numbering stops once StartLevelRef plus counter reaches the database
@@ -24,7 +24,7 @@ public class RunTime_LevelPage : MonoBehaviour
         {
             for (int j = 1; j <= numberOfColumns; j++)
             {
-                if ((counter + StartLevelRef) < c)
+                if ((counter + StartLevelRef) < rowCount)
                 {
                     GameObject btn = Instantiate(PrefabButton) as GameObject;
                     btn.transform.parent = this.gameObject.transform;

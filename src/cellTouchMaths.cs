@@ -167,8 +167,6 @@ public class cellTouchMaths : MonoBehaviour
         isUp = false;
         renPos2 = new Vector3(EndCell.transform.position.x, EndCell.transform.position.y, 0);
 
-        int diffRow = Mathf.Abs(StartCell.GetComponent<cellTouchMaths>().CellIndex_Row - EndCell.GetComponent<cellTouchMaths>().CellIndex_Row);
-        int diffCol = Mathf.Abs(StartCell.GetComponent<cellTouchMaths>().CellIndex_Column - EndCell.GetComponent<cellTouchMaths>().CellIndex_Column);
 
 
         if (StartCell.GetComponent<cellTouchMaths>().CellIndex_Row == EndCell.GetComponent<cellTouchMaths>().CellIndex_Row)

@@ -78,28 +78,28 @@ public class checkConnection : MonoBehaviour {
         {
             // Fourteen entries in fixed order: index 0 is the date, 1 the level number, 2 to 13
             // the twelve words.
-            Parse.ParseObject k = task.Result;
-            string currentdate = k.Get<string>("date");
-            string str = k.Get<string>("word_1")+"  "+k.Get<string>("word_2");
+            Parse.ParseObject dailyRow = task.Result;
+            string currentdate = dailyRow.Get<string>("date");
+            string str = dailyRow.Get<string>("word_1")+"  "+dailyRow.Get<string>("word_2");
 
             if(currentdate == CurrentDate) {
                 print(currentdate + " " + str);
             }
             print( "  count " + DailyWordList.Count + " dgf");
-            DailyWordList.Add(k.Get<string>("date"));
-            DailyWordList.Add(k.Get<string>("level_No"));
-            DailyWordList.Add(k.Get<string>("word_1"));
-            DailyWordList.Add(k.Get<string>("word_2"));
-            DailyWordList.Add(k.Get<string>("word_3"));
-            DailyWordList.Add(k.Get<string>("word_4"));
-            DailyWordList.Add(k.Get<string>("word_5"));
-            DailyWordList.Add(k.Get<string>("word_6"));
-            DailyWordList.Add(k.Get<string>("word_7"));
-            DailyWordList.Add(k.Get<string>("word_8"));
-            DailyWordList.Add(k.Get<string>("word_9"));
-            DailyWordList.Add(k.Get<string>("word_10"));
-            DailyWordList.Add(k.Get<string>("word_11"));
-            DailyWordList.Add(k.Get<string>("word_12"));
+            DailyWordList.Add(dailyRow.Get<string>("date"));
+            DailyWordList.Add(dailyRow.Get<string>("level_No"));
+            DailyWordList.Add(dailyRow.Get<string>("word_1"));
+            DailyWordList.Add(dailyRow.Get<string>("word_2"));
+            DailyWordList.Add(dailyRow.Get<string>("word_3"));
+            DailyWordList.Add(dailyRow.Get<string>("word_4"));
+            DailyWordList.Add(dailyRow.Get<string>("word_5"));
+            DailyWordList.Add(dailyRow.Get<string>("word_6"));
+            DailyWordList.Add(dailyRow.Get<string>("word_7"));
+            DailyWordList.Add(dailyRow.Get<string>("word_8"));
+            DailyWordList.Add(dailyRow.Get<string>("word_9"));
+            DailyWordList.Add(dailyRow.Get<string>("word_10"));
+            DailyWordList.Add(dailyRow.Get<string>("word_11"));
+            DailyWordList.Add(dailyRow.Get<string>("word_12"));
 
             print(currentdate + " " +DailyWordList[1] + "  count " + DailyWordList.Count + " dgf");
             // Checked every frame by Update, which then loads the daily scene.

@@ -61,7 +61,6 @@ public class dailyLevelFromDataBase: MonoBehaviour
 
 	private void selectLevel (int levelNo)
 	{
-		List<string> allWord = new List<string > ();
 
 		DailyWordList = new List<string> { PlayerPrefs.GetString ("currDate"), levelNo.ToString () };
 
@@ -119,7 +118,6 @@ public class dailyLevelFromDataBase: MonoBehaviour
 			for (int i = 2; i < reader.FieldCount; i++) {
 
 				if (!reader.IsDBNull (i)) {
-					allWord.Add (reader.GetString (i));
 					DailyWordList.Add (reader.GetString (i));
 					print ("reader in foor loop " + reader.GetString (i));
 					

@@ -88,7 +88,6 @@ public class next : MonoBehaviour {
 	void OnMouseDown ()
 	{
 
-		int temp=GetCountOfAllRowsInDB.Number_Of_Rows_In_DB;
 		print("switch value "+loadLevelUI.levelSwitchValue);
 		print("Number of rows "+GetCountOfAllRowsInDB.Number_Of_Rows_In_DB);
 		// Theme mode stops after level 50 and normal mode after level 200, going back home.
@@ -140,13 +139,13 @@ public class next : MonoBehaviour {
 
 	void delayForStarDisplay(bool star1,bool star2,bool star3)
 	{
-		StartCoroutine (dealy(star1,star2,star3));
+		StartCoroutine (delay(star1,star2,star3));
 	}
 	/// <summary>
 	/// Waits add up, so star1 shows at 0.4 s, star2 at 0.6 s, star3 at 0.7 s, time at 1.1 s, score
 	/// at 1.4 s, total at 1.5 s, and the next button at 2.1 s.
 	/// </summary>
-	IEnumerator dealy(bool star1,bool star2,bool star3)
+	IEnumerator delay(bool star1,bool star2,bool star3)
 	{
 		yield return new WaitForSeconds(0.4f);
 		this.star1.SetActive(star1);
