@@ -98,7 +98,7 @@ public class cellTouchMaths : MonoBehaviour
 
                     for (int i = 0; i < selectedWordStart.wordString.Length; i++)
                     {
-                        Color tempCol = new Color(0.8039216f, 0.6039216f, 0.9764706f);
+                        Color tempCol = new Color(205 / 255f, 154 / 255f, 249 / 255f);
 
                         // Removing the word from levelWordsList marks it found; once the list is
                         // empty the level is won.
